@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class ConfirmButton : Button
+{
+    void MouseDown()
+    {
+        Player.Instance.Answer();
+    }
+}

@@ -1,0 +1,14 @@
+using UnityEngine;
+
+public class ContinueButton : Button {
+	
+	// public references
+	public GameObject continueConfirmationPanel;
+	
+	
+	// private methods
+	void MouseDown() {
+		continueConfirmationPanel.SetActive(true);
+	}
+	
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class SkipButton : Button {
+	
+	void MouseDown(){
+		Application.LoadLevel(Application.loadedLevel+1);
+	}
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class TurnOFFButton : MonoBehaviour {
+
+	void OnMouseDown(){
+		Application.Quit();
+	}
+}
