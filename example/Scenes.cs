@@ -52,6 +52,7 @@ public static class Scenes
 		Button<ClosePanelButton> ("bt_timeout_ok", login.timeoutPanel.transform, 0, -1);
 		login.waitPanel = Sprite ("wait", ui, 0, 0, 200, 100);
 		login.waitPanel.AddComponent<loadingPanel> ().timeoutPanel = login.timeoutPanel;
+		login.waitPanel.AddComponent<AnmaPanel> ();
 		login.waitPanel.SetActive (false);
 
 		GameObject masculino = Sprite ("masculino", null, -2, 0, 200, 400);

@@ -1,26 +1,34 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Net;
+using System.Net.Http;
 using System.Net.Sockets;
 using UnityEngine;
 using Xunit;
 
 [assembly: CollectionBehavior (DisableTestParallelization = true)]
 
-// The example's scenes, a new player each time, against the game server stand-in in this process.
+// The example's scenes for a new player, against a new game server stand-in in this process.
 public class Game
 {
-	static readonly int port = FreePort ();
-	static readonly GameServer server = StartServer ();
+	static GameServer server;
+	public static string host;
 	public string output = string.Empty;
 
-	public Game (string scene, RuntimePlatform platform = RuntimePlatform.WindowsWebPlayer, string host = null)
+	public Game (string scene, RuntimePlatform platform = RuntimePlatform.WindowsWebPlayer, string serverUrl = null)
 	{
+		if (server != null)
+			server.Stop ();
+		int port = FreePort ();
+		server = new GameServer (port, Path.Combine (AppContext.BaseDirectory, "players.txt"));
+		server.Start ();
+		host = "http://127.0.0.1:" + port;
 		Engine.Reset ();
 		Application.platform = platform;
-		UnityEngine.Random.seed = 7;
-		Scenes.Add (host ?? "http://127.0.0.1:" + port);
-		Engine.Load (scene);
+		UnityEngine.Random.seed = 1;
+		Scenes.Add (serverUrl ?? host);
+		Do ("load " + scene);
 	}
 
 	// Runs commands as typed into the start; what the engine printed is kept in output.
@@ -52,22 +60,53 @@ public class Game
 		return free;
 	}
 
-	static GameServer StartServer ()
+	// a server that takes the connection and never answers
+	public static string Silent ()
 	{
-		GameServer s = new GameServer (port, Path.Combine (AppContext.BaseDirectory, "players.txt"));
-		s.Start ();
-		return s;
+		silent = silent ?? new TcpListener (IPAddress.Loopback, 0);
+		silent.Start ();
+		return "http://127.0.0.1:" + ((IPEndPoint)silent.LocalEndpoint).Port;
+	}
+
+	static TcpListener silent;
+
+	// the logged-in player's saved game on the server; with a query, stores that first
+	public static string Saved (string store = "")
+	{
+		using (HttpClient client = new HttpClient ())
+			return client.GetStringAsync (host + "/save?id_player=" + Ctrl.Instance.id + "&hash=" + Ctrl.Instance.hash + store).Result;
+	}
+
+	// every part's id but those given
+	public static string AllIdsBut (params int[] left)
+	{
+		return string.Join (",", Singleton<AreaImport>.Instance.LoadAreas ().SelectMany (a => a.subAreas.Concat (a.ossos).Append (a))
+			.Select (o => o.id).Except (left));
 	}
 
 	// logged in as the first player of players.txt, on the choice screen
-	public static Game LoggedIn (string matricula = "20231001", string senha = "anatomia1")
+	public static Game LoggedIn (RuntimePlatform platform = RuntimePlatform.WindowsWebPlayer)
 	{
-		return new Game ("login").Do ("click login", "type " + matricula, "click password", "type " + senha, "click bt_game_ok", "wait 0.5");
+		return new Game ("login", platform).Do ("click login", "type 20231001", "click password", "type anatomia1", "click bt_game_ok").Until (() => Ctrl.Instance.connected);
+	}
+
+	// waits for an answer from the server, five seconds at most
+	public Game Until (Func<bool> done)
+	{
+		for (int i = 0; i < 50 && !done (); i++)
+			Do ("wait 0.1");
+		return this;
 	}
 
 	// in the game scene with the menu shown
 	public static Game AtMenu (Game game = null)
 	{
 		return (game ?? LoggedIn ()).Do ("click bt_start", "wait 0.8", "click bt_welcome", "wait 0.3");
+	}
+
+	// types the current question's answer and confirms it
+	public Game AnswerRight ()
+	{
+		return Do ("type " + Question.Instance.answer, "key Return", "wait 0.7");
 	}
 }

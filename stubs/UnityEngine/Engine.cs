@@ -58,10 +58,13 @@ namespace UnityEngine
 			Frame ();
 		}
 
+		// Frames until the game's clock has gone on by that much.
 		public static void Run (float seconds)
 		{
-			for (int i = Math.Max (1, (int)Math.Round (seconds * 60)); i > 0 && !quit; i--)
+			float end = Time.time + seconds;
+			do
 				Frame ();
+			while (Time.time < end && !quit);
 		}
 
 		// Mouse at the object's screen point, pressed this frame and released the next;

@@ -1,0 +1,105 @@
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+// The rules, branches and error paths the jobs rest on.
+public class RuleTests
+{
+	static InputController Row (string letters)
+	{
+		InputController input = Game.Find<InputController> ("input");
+		input.letters = letters.ToCharArray ();
+		input.Clear ();
+		return input;
+	}
+
+	[Fact]
+	public void InputSlotsFillAndDeleteSpacesAndCutTheTouchKeyboard ()
+	{
+		Game game = new Game ("game");
+		InputController input = Row ("AB C");
+		game.Do ("type A", "type B");
+		Assert.Equal ("AB ", input.inputText);
+		game.Do ("key Backspace");
+		Assert.Equal ("A", input.inputText);
+		game.Do ("type BCD");
+		Assert.Equal ("AB C", input.inputText);
+
+		game = new Game ("game", RuntimePlatform.Android);
+		input = Row ("ABC");
+		game.Do ("type abcdef");
+		Assert.Equal ("ABC", input.inputText);
+		Assert.Equal ("ABC", Player.Instance.keyboard.text);
+	}
+
+	[Fact]
+	public void QuestionGoesStraightToBonesOrBackToRegions ()
+	{
+		Game game = Game.AtMenu ();
+		Game.Saved ("&vidas=3&pulos=3&respostas=" + Game.AllIdsBut (58, 120, 110));
+		game.Do ("load game", "wait 0.8", "click bt_welcome", "wait 0.3", "click bt_continue", "wait 0.7", "click bt_continue_ok");
+		while (Question.Instance.answer != "CERVICAL")
+			game.AnswerRight ().Do ("key Return");
+		game.AnswerRight ().Do ("key Return");
+		Assert.Equal (Levels.Osso, Question.Instance.level);
+		Assert.Equal ("HIOIDE", Question.Instance.answer);
+		game.AnswerRight ().Do ("key Return");
+		Assert.Equal (Levels.Area, Question.Instance.level);
+	}
+
+	[Fact]
+	public void RemoveQuestionsTakesOutWhatWasAnswered ()
+	{
+		new Game ("game").Do ("click bt_welcome", "wait 0.1");
+		Question.Instance.Clear ();
+		Object3DController.Instance.RemoveQuestions (new[] { "58", "17", "13", "1" });
+		Assert.Equal (10, Object3DController.Instance.AreasCount ());
+		ProjectObject mao = Question.Instance.choosedObjects.First (o => o.id == 17);
+		Assert.True (mao.choosed);
+		Assert.DoesNotContain (mao.subAreas, o => o.id == 13);
+		Assert.DoesNotContain (mao.ossos, o => o.id == 1);
+		Assert.Equal (4, Question.Instance.choosedObjects.Count);
+	}
+
+	[Fact]
+	public void LoginRefusedFailedOrEmpty ()
+	{
+		Game game = new Game ("login").Do ("click login", "type 20231001", "click password", "type errada", "click bt_game_ok");
+		game.Until (() => game.Show ().Contains ("sprite error"));
+		Assert.Contains ("sprite error", game.Show ());
+		Assert.Contains ("camera LoginCam", game.Show ());
+		game.Do ("wait 4.5");
+		Assert.DoesNotContain ("sprite error", game.Show ());
+
+		game = new Game ("login", RuntimePlatform.WindowsWebPlayer, "http://127.0.0.1:" + Game.FreePort ());
+		game.Do ("click login", "type 20231001", "click password", "type anatomia1", "click bt_game_ok");
+		game.Until (() => game.Show ().Contains ("sprite timeout"));
+		Assert.Contains ("sprite timeout", game.Show ());
+
+		game = new Game ("login").Do ("click login", "type 20231001", "click bt_game_ok");
+		Assert.DoesNotContain ("sprite wait", game.Show ());
+	}
+
+	[Fact]
+	public void LoadingPanelPastItsTime ()
+	{
+		Game game = new Game ("login", RuntimePlatform.WindowsWebPlayer, Game.Silent ());
+		loadingPanel panel = Game.Find<LoginButton> ("bt_game_ok").waitPanel.GetComponent<loadingPanel> ();
+		game.Do ("click login", "type 20231001", "click password", "type anatomia1", "click bt_game_ok", "wait 24.5");
+		WWW first = panel.wait;
+		Assert.Contains ("sprite wait", game.Show ());
+		game.Do ("wait 0.6");
+		Assert.False (Ctrl.Instance.firstTry);
+		Assert.NotSame (first, panel.wait);
+		Assert.DoesNotContain ("sprite wait", game.Show ());
+
+		panel.waitTime = 0.2f;
+		panel.gameObject.SetActive (true);
+		game.Do ("wait 0.3");
+		Assert.DoesNotContain ("sprite timeout", game.Show ());
+		panel.wait = null;
+		panel.gameObject.SetActive (true);
+		game.Do ("wait 0.3");
+		Assert.Contains ("sprite timeout", game.Show ());
+	}
+}
