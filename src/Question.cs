@@ -138,7 +138,7 @@ public class Question : Singleton<Question> {
             choosedObject.name == "POPLITEA" ||
             choosedObject.name == "SURAL" ||
             choosedObject.name == "OLECRANIANA" ||
-            choosedObject.name == "CALCANEA" ||
+            choosedObject.name == "CALCÂNEA" ||
             choosedObject.name == "PLANTAR" ||
             choosedObject.name == "ESCAPULAR" ||
             choosedObject.name == "GLUTEA" ||
@@ -146,7 +146,7 @@ public class Question : Singleton<Question> {
             choosedObject.name == "PERINEAL" ||
             choosedObject.name == "SACRAL" ||
             choosedObject.name == "VERTEBRAL" ||
-            choosedObject.name == "OCCIPITAL"
+            choosedObject.name == "OCCIPAL"
         ) {
             choosedObject.object3d.transform.root.localEulerAngles = new Vector3(0f,180f,0f);
         }
