@@ -1,6 +1,5 @@
 // The game's scenes in build order, with only the objects the scripts look up, hold or get
 // clicked, wired as their fields say; the art is blank placeholders.
-using System.Collections.Generic;
 using UnityEngine;
 
 public static class Scenes

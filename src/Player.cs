@@ -65,23 +65,26 @@ public class Player : Singleton<Player>
 
 	public void NewGame ()
 	{
-		Begin (new SavedGame (startVidas, startPulos, new string[0]));
+		Begin (startVidas, startPulos, new string[0]);
 	}
 
 	// without a saved game, a new one
 	public void ContinueGame ()
 	{
-		Begin (save ?? new SavedGame (startVidas, startPulos, new string[0]));
+		if (save == null)
+			NewGame ();
+		else
+			Begin (save.vidas, save.pulos, save.respostas);
 	}
 
 	// the areas reloaded, the answered ones taken out, then the first question
-	void Begin (SavedGame game)
+	void Begin (int vidas, int pulos, string[] respostas)
 	{
 		Singleton<Question>.Instance.Clear ();
-		vidas = game.vidas;
-		pulos = game.pulos;
+		this.vidas = vidas;
+		this.pulos = pulos;
 		UpdateData ();
-		Object3DController.Instance.RemoveQuestions (game.respostas);
+		Object3DController.Instance.RemoveQuestions (respostas);
 		Singleton<Question>.Instance.Init ();
 	}
 
@@ -144,7 +147,6 @@ public class Player : Singleton<Player>
 
 	void UpdateData ()
 	{
-		if (playerData != null)
-			playerData.text = Singleton<Ctrl>.Instance.nome + "  VIDAS: " + vidas + "  PULOS: " + pulos;
+		playerData.text = Singleton<Ctrl>.Instance.nome + "  VIDAS: " + vidas + "  PULOS: " + pulos;
 	}
 }

@@ -77,8 +77,7 @@ public class Game
 			return client.GetStringAsync (host + "/save?id_player=" + Ctrl.Instance.id + "&hash=" + Ctrl.Instance.hash + store).Result;
 	}
 
-	// every part's id but those given
-	public static string AllIdsBut (params int[] left)
+	static string AllIdsBut (params int[] left)
 	{
 		return string.Join (",", Singleton<AreaImport>.Instance.LoadAreas ().SelectMany (a => a.subAreas.Concat (a.ossos).Append (a))
 			.Select (o => o.id).Except (left));
@@ -102,6 +101,13 @@ public class Game
 	public static Game AtMenu (Game game = null)
 	{
 		return (game ?? LoggedIn ()).Do ("click bt_start", "wait 0.8", "click bt_welcome", "wait 0.3");
+	}
+
+	// a saved game with only those parts left, continued in a new game scene
+	public Game ResumeWith (params int[] left)
+	{
+		Saved ("&vidas=3&pulos=3&respostas=" + AllIdsBut (left));
+		return Do ("load game", "wait 0.8", "click bt_welcome", "wait 0.3", "click bt_continue", "wait 0.7", "click bt_continue_ok");
 	}
 
 	// types the current question's answer and confirms it

@@ -142,9 +142,7 @@ public class JobTests
 	[Fact]
 	public void WinAfterTheLastQuestion ()
 	{
-		Game game = Game.AtMenu ();
-		Game.Saved ("&vidas=3&pulos=3&respostas=" + Game.AllIdsBut (58));
-		game.Do ("load game", "wait 0.8", "click bt_welcome", "wait 0.3", "click bt_continue", "wait 0.7", "click bt_continue_ok");
+		Game game = Game.AtMenu ().ResumeWith (58);
 		Assert.Equal ("ABDOMINAL", Question.Instance.answer);
 		game.AnswerRight ().Do ("key Return");
 		Assert.Contains ("sprite won", game.Show ());

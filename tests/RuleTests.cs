@@ -35,16 +35,16 @@ public class RuleTests
 	[Fact]
 	public void QuestionGoesStraightToBonesOrBackToRegions ()
 	{
-		Game game = Game.AtMenu ();
-		Game.Saved ("&vidas=3&pulos=3&respostas=" + Game.AllIdsBut (58, 120, 110));
-		game.Do ("load game", "wait 0.8", "click bt_welcome", "wait 0.3", "click bt_continue", "wait 0.7", "click bt_continue_ok");
-		while (Question.Instance.answer != "CERVICAL")
-			game.AnswerRight ().Do ("key Return");
+		Game game = Game.AtMenu ().ResumeWith (58, 120, 110);
+		Assert.Equal ("ABDOMINAL", Question.Instance.answer);
+		// nothing under ABDOMINAL: back to the regions
+		game.AnswerRight ().Do ("key Return");
+		Assert.Equal (Levels.Area, Question.Instance.level);
+		Assert.Equal ("CERVICAL", Question.Instance.answer);
+		// no sub-regions under CERVICAL: straight to its bones
 		game.AnswerRight ().Do ("key Return");
 		Assert.Equal (Levels.Osso, Question.Instance.level);
 		Assert.Equal ("HIOIDE", Question.Instance.answer);
-		game.AnswerRight ().Do ("key Return");
-		Assert.Equal (Levels.Area, Question.Instance.level);
 	}
 
 	[Fact]

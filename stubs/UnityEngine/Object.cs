@@ -26,10 +26,7 @@ namespace UnityEngine
 
 		public static Object FindObjectOfType (Type type)
 		{
-			foreach (GameObject go in Engine.objects.ToList ())
-				if (go.activeInHierarchy && go.GetComponent (type) != null)
-					return go.GetComponent (type);
-			return null;
+			return Engine.objects.Where (go => go.activeInHierarchy).Select (go => go.GetComponent (type)).FirstOrDefault (c => c != null);
 		}
 
 		public static void DontDestroyOnLoad (Object target)
