@@ -134,7 +134,6 @@ namespace UnityEngine
 		public GameObject gameObject { get; internal set; }
 		public Transform transform { get { return gameObject.transform; } }
 		public override string name { get { return gameObject.name; } set { gameObject.name = value; } }
-		public string tag { get { return gameObject.tag; } set { gameObject.tag = value; } }
 		public Renderer renderer { get { return GetComponent<Renderer> (); } }
 		public Camera camera { get { return GetComponent<Camera> (); } }
 		public Collider2D collider2D { get { return GetComponent<Collider2D> (); } }
