@@ -13,7 +13,7 @@ using Xunit;
 public class Game
 {
 	static GameServer server;
-	public static string host;
+	static string host;
 	public string output = string.Empty;
 
 	public Game (string scene, RuntimePlatform platform = RuntimePlatform.WindowsWebPlayer, string serverUrl = null)
