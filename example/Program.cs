@@ -30,22 +30,23 @@ public static class Program
 		string[] words = line.Trim ().Split (' ');
 		string rest = line.Trim ().Substring (words [0].Length).Trim ();
 		float x, y;
+		GameObject target;
 		switch (words [0]) {
 		case "click":
 			if (words.Length == 3 && Number (words [1], out x) && Number (words [2], out y))
 				Engine.Click (x, y);
-			else if (Named (rest) != null && !Engine.Click (Named (rest)))
+			else if ((target = Named (rest)) != null && !Engine.Click (target))
 				Console.Error.WriteLine ("not clickable: " + rest);
 			break;
 		case "type": Engine.Type (rest); break;
 		case "key": Engine.Key ((KeyCode)Enum.Parse (typeof (KeyCode), rest, true)); break;
 		case "drag":
-			if (Named (Words (words, 2)) != null)
-				Engine.Drag (Named (Words (words, 2)), Value (words [words.Length - 2]), Value (words [words.Length - 1]));
+			if ((target = Named (Words (words, 2))) != null)
+				Engine.Drag (target, Value (words [words.Length - 2]), Value (words [words.Length - 1]));
 			break;
 		case "scroll":
-			if (Named (Words (words, 1)) != null)
-				Engine.Scroll (Named (Words (words, 1)), Value (words [words.Length - 1]));
+			if ((target = Named (Words (words, 1))) != null)
+				Engine.Scroll (target, Value (words [words.Length - 1]));
 			break;
 		case "touch": Engine.Touch (Value (words [1]), Value (words [2])); break;
 		case "pinch": Engine.Pinch (Value (rest)); break;
