@@ -21,14 +21,20 @@ namespace Database
 			this.respostas = respostas;
 		}
 
+		// the player's saved game at the server
+		static string Address (string host, int id, string hash)
+		{
+			return host + "?id_player=" + id + "&hash=" + hash;
+		}
+
 		public static WWW Load (string host, int id, string hash)
 		{
-			return new WWW (host + "?id_player=" + id + "&hash=" + hash);
+			return new WWW (Address (host, id, hash));
 		}
 
 		public WWW Write (string host, int id, string hash)
 		{
-			return new WWW (host + "?id_player=" + id + "&hash=" + hash + "&vidas=" + vidas + "&pulos=" + pulos + "&respostas=" + string.Join (",", respostas));
+			return new WWW (Address (host, id, hash) + "&vidas=" + vidas + "&pulos=" + pulos + "&respostas=" + string.Join (",", respostas));
 		}
 
 		// null when the player has no saved game
