@@ -106,7 +106,7 @@ public class Question : Singleton<Question> {
                 // minimo eh 0
                 // age como se a saida fosse do menor numero ate o maximo -1
                 choosedNumber = Random.Range(0, count);
-                choosedObject = Object3DController.Instance.SelectObject(choosedObject, choosedNumber, e);
+                choosedObject = Object3DController.Instance.SelectObject(aux, choosedNumber, e);
                 if (choosedObject == null) {
                     Player.Instance.Win();
                     return;

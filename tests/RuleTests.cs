@@ -32,19 +32,41 @@ public class RuleTests
 		Assert.Equal ("ABC", Player.Instance.keyboard.text);
 	}
 
+	// the model's regions, each picked as a region question picks it
+	static ProjectObject[] Regions ()
+	{
+		return Enumerable.Range (0, Object3DController.Instance.AreasCount ()).Select (i => Object3DController.Instance.SelectObject (null, i, null)).ToArray ();
+	}
+
+	static string[] Names (System.Func<ProjectObject, bool> which, System.Func<ProjectObject, System.Collections.Generic.IEnumerable<ProjectObject>> parts)
+	{
+		return Singleton<AreaImport>.Instance.LoadAreas ().Where (which).SelectMany (parts).Select (o => o.name).ToArray ();
+	}
+
 	[Fact]
 	public void QuestionGoesStraightToBonesOrBackToRegions ()
 	{
-		Game game = Game.AtMenu ().ResumeWith (58, 120, 110);
-		Assert.Equal ("ABDOMINAL", Question.Instance.answer);
+		Game.AtMenu ().Do ("click bt_newgame");
 		// nothing under ABDOMINAL: back to the regions
-		game.AnswerRight ().Do ("key Return");
+		Question.Instance.choosedObject = Regions ().First (r => r.name == "ABDOMINAL");
+		Question.Instance.NextQuestion ();
 		Assert.Equal (Levels.Area, Question.Instance.level);
-		Assert.Equal ("CERVICAL", Question.Instance.answer);
 		// no sub-regions under CERVICAL: straight to its bones
-		game.AnswerRight ().Do ("key Return");
+		Question.Instance.choosedObject = Regions ().First (r => r.name == "CERVICAL");
+		Question.Instance.NextQuestion ();
 		Assert.Equal (Levels.Osso, Question.Instance.level);
-		Assert.Equal ("HIOIDE", Question.Instance.answer);
+		Assert.Contains (Question.Instance.answer, Names (r => r.name == "CERVICAL", r => r.ossos));
+	}
+
+	[Fact]
+	public void QuestionRetriesARegionPickAmongTheRegions ()
+	{
+		Game.AtMenu ().Do ("click bt_newgame");
+		foreach (ProjectObject region in Regions ())
+			region.choosed = true;
+		Question.Instance.Init ();
+		Assert.Equal (Levels.Area, Question.Instance.level);
+		Assert.Contains (Question.Instance.answer, Names (r => true, r => new[] { r }));
 	}
 
 	[Fact]
