@@ -211,12 +211,6 @@ public class Object3DController : Singleton<Object3DController>
              {
                  areas[i].choosed = true;
                  Singleton<Question>.Instance.choosedObjects.Add(areas[i]);
-                 if (areas[i].ossos.Count == 0 && areas[i].subAreas.Count == 0)
-                 {
-                     areas.RemoveAt(i);
-                     i--;
-                     continue;
-                 }
              }
              for (int y = 0; y < areas[i].ossos.Count; y++)
              {
@@ -237,6 +231,11 @@ public class Object3DController : Singleton<Object3DController>
                      areas[i].subAreas.RemoveAt(j);
                      j--;
                  }
+             }
+             if (areas[i].choosed && areas[i].ossos.Count == 0 && areas[i].subAreas.Count == 0)
+             {
+                 areas.RemoveAt(i);
+                 i--;
              }
          }
         

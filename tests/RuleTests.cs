@@ -74,13 +74,14 @@ public class RuleTests
 	{
 		new Game ("game").Do ("click bt_welcome", "wait 0.1");
 		Question.Instance.Clear ();
-		Object3DController.Instance.RemoveQuestions (new[] { "58", "17", "13", "1" });
-		Assert.Equal (10, Object3DController.Instance.AreasCount ());
+		// CERVICAL with all its bones answered leaves the regions too
+		Object3DController.Instance.RemoveQuestions (new[] { "58", "17", "13", "1", "120", "110", "111", "112", "113", "114", "115", "116", "117" });
+		Assert.Equal (9, Object3DController.Instance.AreasCount ());
 		ProjectObject mao = Question.Instance.choosedObjects.First (o => o.id == 17);
 		Assert.True (mao.choosed);
 		Assert.DoesNotContain (mao.subAreas, o => o.id == 13);
 		Assert.DoesNotContain (mao.ossos, o => o.id == 1);
-		Assert.Equal (4, Question.Instance.choosedObjects.Count);
+		Assert.Equal (13, Question.Instance.choosedObjects.Count);
 	}
 
 	[Fact]
