@@ -38,11 +38,6 @@ public class RuleTests
 		return Enumerable.Range (0, Object3DController.Instance.AreasCount ()).Select (i => Object3DController.Instance.SelectObject (null, i, null)).ToArray ();
 	}
 
-	static string[] Names (System.Func<ProjectObject, bool> which, System.Func<ProjectObject, System.Collections.Generic.IEnumerable<ProjectObject>> parts)
-	{
-		return Singleton<AreaImport>.Instance.LoadAreas ().Where (which).SelectMany (parts).Select (o => o.name).ToArray ();
-	}
-
 	[Fact]
 	public void QuestionGoesStraightToBonesOrBackToRegions ()
 	{
@@ -55,7 +50,7 @@ public class RuleTests
 		Question.Instance.choosedObject = Regions ().First (r => r.name == "CERVICAL");
 		Question.Instance.NextQuestion ();
 		Assert.Equal (Levels.Osso, Question.Instance.level);
-		Assert.Contains (Question.Instance.answer, Names (r => r.name == "CERVICAL", r => r.ossos));
+		Assert.Contains (Question.Instance.answer, Singleton<AreaImport>.Instance.LoadAreas ().First (r => r.name == "CERVICAL").ossos.Select (o => o.name));
 	}
 
 	[Fact]
@@ -66,7 +61,7 @@ public class RuleTests
 			region.choosed = true;
 		Question.Instance.Init ();
 		Assert.Equal (Levels.Area, Question.Instance.level);
-		Assert.Contains (Question.Instance.answer, Names (r => true, r => new[] { r }));
+		Assert.Contains (Question.Instance.answer, Singleton<AreaImport>.Instance.LoadAreas ().Select (r => r.name));
 	}
 
 	[Fact]
