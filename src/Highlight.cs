@@ -142,7 +142,7 @@ public class Highlight : MonoBehaviour
 		_focusColor = baseColor;
 		state = States.Default;
 		targetColor = GetColor(States.Default);
-		gameObject.tag = string.Empty;
+		gameObject.tag = "Untagged";
 
 		//send focus back to default
 		if (link)

@@ -41,7 +41,7 @@ namespace UnityEngine
 		internal readonly List<Component> components = new List<Component> ();
 		internal bool active = true;
 		internal bool keep;
-		public string tag = "Untagged";
+		string _tag = "Untagged";
 		public readonly Transform transform;
 
 		public GameObject () : this ("New Game Object") { }
@@ -101,6 +101,16 @@ namespace UnityEngine
 		public Component GetComponent (Type type) { return components.FirstOrDefault (type.IsInstanceOfType); }
 		public Renderer renderer { get { return GetComponent<Renderer> (); } }
 		public bool CompareTag (string tag) { return this.tag == tag; }
+
+		// A tag must be declared in the tag manager first; an empty one never is.
+		public string tag {
+			get { return _tag; }
+			set {
+				if (string.IsNullOrEmpty (value))
+					throw new Exception ("Tag: " + value + " is not defined.");
+				_tag = value;
+			}
+		}
 
 		public void SendMessage (string methodName, object value = null)
 		{
