@@ -8,8 +8,14 @@ public class AnmaPanel : MonoBehaviour {
 	private float timer = 0;
 	private bool anima = false;
 	private bool step1 = false;
+	private Vector3 originPosition;
+	private Vector3 originScale;
 	
 	void OnEnable(){
+		timer = 0;
+		step1 = false;
+		originPosition = transform.position;
+		originScale = transform.localScale;
 		startPosition = transform.position;
 		startScale = transform.localScale;
 		targetPosition = startPosition;
@@ -17,6 +23,12 @@ public class AnmaPanel : MonoBehaviour {
 		targetScale = startScale;
 		targetScale.y = 1;
 		anima = true;
+	}
+
+	// volta ao lugar de origem para abrir igual da proxima vez
+	void OnDisable(){
+		transform.position = originPosition;
+		transform.localScale = originScale;
 	}
 
 	void Update() {
