@@ -45,7 +45,7 @@ public class GUICam : MonoBehaviour {
 			}
 			
 			if(Input.touchCount > 0) {
-				if(bpos.Contains(Input.GetTouch(0).position)) {
+				if(bpos.Contains(new Vector2(Input.GetTouch(0).position.x, Screen.height - Input.GetTouch(0).position.y))) {
 					loginButton.BroadcastMessage("OnMouseDown");
 				}
 			}
