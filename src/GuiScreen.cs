@@ -31,13 +31,13 @@ public class GuiScreen : MonoBehaviour {
         GUI.DrawTexture(new Rect(700, 40, 298, 46), camChoosed == 1 ? cameraButtonOn : cameraButtonOff);
         GUI.Label (new Rect (713, 40, 298, 46),"VISÃO 2", camChoosed == 1 ? on : off);
 
-        if( Input.GetMouseButtonDown(0) && camera1.Contains(Input.mousePosition) && !help ) {
+        if( Input.GetMouseButtonDown(0) && camera1.Contains(Input.mousePosition) && !help && !this.quit ) {
             object3D.transform.eulerAngles = new Vector3(0f,180f,0f);
             camChoosed = 0;
             clicked = true;
         }
 
-        if( Input.GetMouseButtonDown(0) && camera2.Contains(Input.mousePosition) && !help ) {
+        if( Input.GetMouseButtonDown(0) && camera2.Contains(Input.mousePosition) && !help && !this.quit ) {
             object3D.transform.eulerAngles = new Vector3(0f,0f,0f);
             camChoosed = 1;
             clicked = true;

@@ -91,7 +91,7 @@ public class Object3DController : Singleton<Object3DController>
 						break;
 					}
 				}
-				return p.choosed?null:p;
+				return (p == null || p.choosed)?null:p;
 			}
 
         }
