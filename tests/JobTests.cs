@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -29,6 +30,13 @@ public class JobTests
 		Assert.Equal (1, Ctrl.Instance.id);
 		Assert.Equal ("ANA SOUZA", Ctrl.Instance.nome);
 		Assert.Equal (32, Ctrl.Instance.hash.Length);
+
+		// on a phone, a touch on the login button
+		Game game = new Game ("login", RuntimePlatform.Android).Do ("click login", "type 20231001", "click password", "type anatomia1");
+		GUICam gui = Game.Find<GUICam> ("LoginCam");
+		Vector3 button = gui.camera.WorldToScreenPoint (gui.loginButton.transform.position);
+		game.Do (string.Format (CultureInfo.InvariantCulture, "touch {0} {1}", button.x + 1, button.y - 1)).Until (() => Ctrl.Instance.connected);
+		Assert.True (Ctrl.Instance.connected);
 	}
 
 	[Fact]
@@ -97,6 +105,7 @@ public class JobTests
 		ProjectObject region = Question.Instance.choosedObject;
 		game.AnswerRight ().Do ("key Return").Until (() => Game.Saved ().Contains ("<respostas>" + region.id + "</respostas>"));
 		Assert.Equal (Levels.SubArea, Question.Instance.level);
+		Assert.False (region.object3d.CompareTag ("selected"));
 		Assert.Contains ("<respostas>" + region.id + "</respostas>", Game.Saved ());
 		game.AnswerRight ().Do ("key Return");
 		Assert.Equal (Levels.Osso, Question.Instance.level);

@@ -103,6 +103,7 @@ public class RuleTests
 	{
 		Game game = new Game ("login", RuntimePlatform.WindowsWebPlayer, Game.Silent ());
 		loadingPanel panel = Game.Find<LoginButton> ("bt_game_ok").waitPanel.GetComponent<loadingPanel> ();
+		Vector3 start = panel.transform.position;
 		game.Do ("click login", "type 20231001", "click password", "type anatomia1", "click bt_game_ok", "wait 24.5");
 		WWW first = panel.wait;
 		Assert.Contains ("sprite wait", game.Show ());
@@ -119,5 +120,9 @@ public class RuleTests
 		panel.gameObject.SetActive (true);
 		game.Do ("wait 0.3");
 		Assert.Contains ("sprite timeout", game.Show ());
+		// shown again, the panel opens from where it first stood
+		panel.waitTime = 30;
+		game.Do ("click bt_game_ok", "wait 1");
+		Assert.Equal (start + new Vector3 (1, -0.5f, 0), panel.transform.position);
 	}
 }
