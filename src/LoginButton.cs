@@ -15,7 +15,7 @@ public class LoginButton : MonoBehaviour {
 	public Camera loginCam;
 	public Camera choiceCam;
 	public Camera guiCam;
-	private WWW temp2;
+	private WWW request;
 	private string key = "ENCRYPTION_KEY";
 
 	void Awake(){
@@ -38,47 +38,47 @@ public class LoginButton : MonoBehaviour {
 	IEnumerator connect()
 	{
 
-		if(temp2 != null) temp2.Dispose();
+		if(request != null) request.Dispose();
 		login.gameObject.GetComponent<SpriteRenderer>().enabled = true;
 		password.gameObject.GetComponent<SpriteRenderer>().enabled = true;
 		Debug.Log("login...");
 		string url = loginHost + "?matricula=" + login.value + "&senhacrypt=" + Encrypt64.Encrypt(password.value, key);
 		Debug.Log(loginHost);
 		
-		temp2 = new WWW(url);
+		request = new WWW(url);
 
 
 		waitPanel.SetActive(true);
-		waitPanel.GetComponent<loadingPanel>().wait = temp2;
-		yield return temp2;
+		waitPanel.GetComponent<loadingPanel>().wait = request;
+		yield return request;
 
-		StartCoroutine(action(temp2));
+		StartCoroutine(action(request));
 		
 		
 	}
 
-	IEnumerator action(WWW temp2){
+	IEnumerator action(WWW request){
 		
 		Debug.Log("login...3");
-		if(temp2.isDone){
+		if(request.isDone){
 			
-			if (temp2.error == null)
+			if (request.error == null)
 			{
 				Debug.Log("resposta");
-				XmlDocument xmldoc2 = new XmlDocument();
-				xmldoc2.XmlResolver = null;
-				xmldoc2.LoadXml(temp2.text);
-				Debug.Log(temp2.text);
+				XmlDocument xmldoc = new XmlDocument();
+				xmldoc.XmlResolver = null;
+				xmldoc.LoadXml(request.text);
+				Debug.Log(request.text);
 								
 				waitPanel.SetActive(false);
-				if(int.Parse(xmldoc2.GetElementsByTagName("id_player").Item(0).InnerText) == 0){
+				if(int.Parse(xmldoc.GetElementsByTagName("id_player").Item(0).InnerText) == 0){
 					errorPanel.SetActive(true);
 					yield return new WaitForSeconds(3);
 				}else{
-					Ctrl.Instance.id = int.Parse(xmldoc2.GetElementsByTagName("id_player").Item(0).InnerText);
+					Ctrl.Instance.id = int.Parse(xmldoc.GetElementsByTagName("id_player").Item(0).InnerText);
 					Ctrl.Instance.matricula = login.value;
-					Ctrl.Instance.hash = xmldoc2.GetElementsByTagName("hash").Item(0).InnerText;
-					Ctrl.Instance.nome = xmldoc2.GetElementsByTagName("perfil").Item(0).InnerText;
+					Ctrl.Instance.hash = xmldoc.GetElementsByTagName("hash").Item(0).InnerText;
+					Ctrl.Instance.nome = xmldoc.GetElementsByTagName("perfil").Item(0).InnerText;
 					Ctrl.Instance.loginCam.enabled = false;
 					Ctrl.Instance.choiceCam.enabled = true;
 					Ctrl.Instance.choiceCam.GetComponent<Camera>().enabled = true;
@@ -92,7 +92,7 @@ public class LoginButton : MonoBehaviour {
 			{
 				waitPanel.SetActive(false);
 				timeoutPanel.SetActive(true);
-				Debug.Log(temp2.error);
+				Debug.Log(request.error);
 			}
 		}
 		login.gameObject.GetComponent<SpriteRenderer>().enabled = false;
