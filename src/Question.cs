@@ -96,7 +96,7 @@ public class Question : Singleton<Question> {
             }
         }
         /// parte que escolhe a resposta aleatoriamente
-        int jo = 0;
+        int tries = 0;
         ProjectObject aux = choosedObject;
         //escolhe aleatoriamente um objeto diferente daquele que ele ja escolheu
         // o count eh do numero de sub areas, ossos e area
@@ -111,8 +111,8 @@ public class Question : Singleton<Question> {
                     Player.Instance.Win();
                     return;
                 }
-                jo++;
-            } while (choosedObject.choosed && jo < count);//---verifica se o objeto ja esta escolhido
+                tries++;
+            } while (choosedObject.choosed && tries < count);//---verifica se o objeto ja esta escolhido
         } while (aux == choosedObject);
         if (aux == choosedObject) {
             _level = Levels.Area;
