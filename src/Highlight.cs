@@ -52,7 +52,7 @@ public class Highlight : MonoBehaviour
 	/// <value>The color of the material.</value>
 	public Color materialColor {
 		set {
-			for (int finds = renderer.materials.Length, i = 0; i < finds; i++) {
+			for (int count = renderer.materials.Length, i = 0; i < count; i++) {
 				renderer.materials [i].color = value;
 			}
 		}
@@ -157,9 +157,7 @@ public class Highlight : MonoBehaviour
 	/// </summary>
 	void ApplyAlpha ()
 	{
-		Color auxBase = baseColor;
-		auxBase.a = 0;
-		baseColor = auxBase;
+		baseColor.a = 0;
 		targetColor.a = 0;
 
 		if (meshRenderer != null) {
@@ -174,9 +172,7 @@ public class Highlight : MonoBehaviour
 	/// </summary>
 	void RemoveAlpha ()
 	{
-		Color auxBase = baseColor;
-		auxBase.a = 1;
-		baseColor = auxBase;
+		baseColor.a = 1;
 		targetColor.a = 1;
 
 		if (meshRenderer != null) {
