@@ -25,7 +25,7 @@ public class GUICam : MonoBehaviour {
 	
 	void OnGUI() {
 		if(loginCam.enabled) {
-			GUI.skin.textField.fontSize = Mathf.RoundToInt((float)defFontSize*1.5f);
+			GUI.skin.textField.fontSize = Mathf.RoundToInt(defFontSize*1.5f);
 			
 			foreach(GameObject go in inputs) {
 				if(!go.GetComponent<SpriteRenderer>().enabled) {

@@ -65,7 +65,6 @@ public class Object3DController : Singleton<Object3DController>
 				Debug.Log(parentParent.fixe.position);
 			}catch(System.Exception){
 				Debug.Log("!!!!!!!!!!!!!!!!ERRO GROTESCO");
-				int i = 0;
 				int sum = AreasCount();
 				ProjectObject p = null;
 				for(objNumber = 0;objNumber<sum;objNumber++){

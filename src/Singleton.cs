@@ -25,7 +25,7 @@ public abstract class Singleton<T> : MonoBehaviour where T : MonoBehaviour
             GameObject obj = new GameObject();
             obj.name = typeof(T).Name;
             
-            _instance = obj.AddComponent<T>() as T;
+            _instance = obj.AddComponent<T>();
             _instance.SendMessage("Init");
         }
         
